@@ -10,7 +10,6 @@ namespace UnityEngine
     public enum AudioRolloffMode
     {
         Logarithmic,
-        Linear,
         Custom
     }
 
