@@ -20,6 +20,7 @@ static void Show(string what)
 
 Console.WriteLine("== Splash");
 Scenes.Splash();
+Engine.Frame(0.5f);
 float waited = 0f;
 while (Application.loadedLevelName != "MainMenu")
 {
