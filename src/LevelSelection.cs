@@ -39,7 +39,7 @@ public class LevelSelection : MonoBehaviour {
             
         }
 
-        gameObject.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat("VolumeLevel");
+        gameObject.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat("VolumeLevel", 1.0f);
        
 
     }

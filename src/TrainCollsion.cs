@@ -34,7 +34,7 @@ public class TrainCollsion : MonoBehaviour {
 				{
 					GameObject mygameclip = Instantiate (partical_prefab, contact.point, Quaternion.identity) as GameObject;
 					
-					particalobject = GameObject.Find ("explosion_asteroid(Clone)");
+					particalobject = mygameclip;
 					killSelf (2.0f);
 					ispartical=true;
 				}
@@ -69,7 +69,8 @@ public class TrainCollsion : MonoBehaviour {
 
 	public IEnumerator killNow(float timeKill)
 	{
+		GameObject explosion = particalobject;
 		yield return new WaitForSeconds(timeKill);
-		Destroy(particalobject);
+		Destroy(explosion);
 	}
 }

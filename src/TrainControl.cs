@@ -50,8 +50,8 @@ public class TrainControl : MonoBehaviour {
         distance4 = Vector3.Distance(TrainBack3.transform.position, TrainBack4.transform.position);
 
 
-        // A catch-up term is written only while its gap is over target. When the gap closes again
-        // it keeps its last value instead of returning to zero.
+        // A catch-up term is written only while its gap is over target, and is zero otherwise.
+        trainbackdis = trainbackdis1 = trainbackdis2 = trainbackdis3 = trainbackdis4 = 0.0f;
         if (fixeddistance < distance)
         {
             trainbackdis = distance - fixeddistance;

@@ -22,8 +22,8 @@ public class TrainSpeedControl : MonoBehaviour {
 
         engineSoundSource = gameObject.AddComponent<AudioSource>();
         engineSoundSource.clip = engineSound;
-        // Volume comes from the stored "SFXVolumeLevel" setting, which is 0 if it was never saved.
-        engineSoundSource.volume = PlayerPrefs.GetFloat("SFXVolumeLevel");
+        // Volume comes from the stored "SFXVolumeLevel" setting, full volume if it was never saved.
+        engineSoundSource.volume = PlayerPrefs.GetFloat("SFXVolumeLevel", 1.0f);
 
         engineSoundSource.rolloffMode = AudioRolloffMode.Custom;
         engineSoundSource.Play();

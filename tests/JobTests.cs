@@ -163,7 +163,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J11_Train_moves_forward_along_its_own_axes()
+    public void J11_Train_moves_forward_along_its_own_axes_and_a_wagon_catches_up_only_while_behind()
     {
         Level level = Scenes.Level("FrontLeft", false);
         GameObject[] cars = level.gameplay.Train;
@@ -178,6 +178,11 @@ public class JobTests
             Assert.Equal(1f - 4 * i, cars[i].transform.position.x, 3);
             Assert.Equal(0f, cars[i].transform.position.z, 3);
         }
+        cars[0].transform.position = cars[0].transform.position + new Vector3(1, 0, 0);
+        Engine.Frame(0.5f);
+        Assert.Equal(0.5f, cars[1].transform.position.x, 3);
+        Engine.Frame(0.5f);
+        Assert.Equal(1f, cars[1].transform.position.x, 3);
     }
 
     [Fact]

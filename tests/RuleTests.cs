@@ -101,21 +101,6 @@ public class RuleTests
     }
 
     [Fact]
-    public void Wagon_keeps_its_catch_up_after_its_gap_closes_again()
-    {
-        Level level = Scenes.Level("FrontLeft", false);
-        Engine.Frame(0.5f);
-        level.engine.transform.position = level.engine.transform.position + new Vector3(0, 0, 1);
-        float before = level.wagons[0].transform.position.z;
-        Engine.Frame(0.5f);
-        Assert.Equal(3.5f, level.wagons[0].transform.position.z - before, 4);
-        Assert.True(Vector3.Distance(level.engine.transform.position, level.wagons[0].transform.position) < 4f);
-        before = level.wagons[0].transform.position.z;
-        Engine.Frame(0.5f);
-        Assert.Equal(3.5f, level.wagons[0].transform.position.z - before, 4);
-    }
-
-    [Fact]
     public void Slider_under_the_cutoff_stops_the_train()
     {
         Level level = Scenes.Level("FrontLeft", false);

@@ -122,9 +122,9 @@ namespace UnityEngine
             return saved.TryGetValue(key, out object value) && value is int number ? number : 0;
         }
 
-        public static float GetFloat(string key)
+        public static float GetFloat(string key, float defaultValue = 0f)
         {
-            return saved.TryGetValue(key, out object value) && value is float number ? number : 0f;
+            return saved.TryGetValue(key, out object value) && value is float number ? number : defaultValue;
         }
 
         public static void SetInt(string key, int value)
