@@ -122,7 +122,7 @@ namespace UnityEngine
             return saved.TryGetValue(key, out object value) && value is int number ? number : 0;
         }
 
-        public static float GetFloat(string key, float defaultValue = 0f)
+        public static float GetFloat(string key, float defaultValue)
         {
             return saved.TryGetValue(key, out object value) && value is float number ? number : defaultValue;
         }
