@@ -32,9 +32,7 @@ public class TrainCollsion : MonoBehaviour {
 			{
 				if(!ispartical)
 				{
-					GameObject mygameclip = Instantiate (partical_prefab, contact.point, Quaternion.identity) as GameObject;
-					
-					particalobject = mygameclip;
+					particalobject = Instantiate (partical_prefab, contact.point, Quaternion.identity) as GameObject;
 					killSelf (2.0f);
 					ispartical=true;
 				}
