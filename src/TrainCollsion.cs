@@ -9,12 +9,12 @@ public class TrainCollsion : MonoBehaviour {
 	public Transform COM;
 	GameObject particalobject;
 	bool ispartical;
-	CarGameplay traincontroller;
+	CarGameplay gamePlay;
 
 	void Start () {
 		ispartical = false;
-		traincontroller = (CarGameplay)FindObjectOfType (typeof(CarGameplay));
-		collisionsprite = traincontroller.GameScreen_Panel.transform.GetChild (0).gameObject;
+		gamePlay = (CarGameplay)FindObjectOfType (typeof(CarGameplay));
+		collisionsprite = gamePlay.GameScreen_Panel.transform.GetChild (0).gameObject;
 		collisionsprite.GetComponent<Image> ().enabled = false;
 
 		transform.GetComponent<Rigidbody> ().centerOfMass = new Vector3(0f, 0.4f , 0f);
@@ -57,7 +57,7 @@ public class TrainCollsion : MonoBehaviour {
 	IEnumerator Levelfailedpopup()
 	{
 		yield return new WaitForSeconds (1.0f);
-		traincontroller.levelFailed ();
+		gamePlay.levelFailed ();
 	}
 
 	public void killSelf(float timeKill)
