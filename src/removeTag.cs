@@ -4,7 +4,7 @@ public class removeTag : MonoBehaviour
 {
     GameObject closestLefttrack;
     GameObject closestRighttrack;
-    TrackChanger trackc;
+    TrackChanger trackChanger;
     /// <summary>
     /// Static, so every removeTag instance writes the same value and the last Update in a frame
     /// wins.
@@ -14,7 +14,7 @@ public class removeTag : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        trackc = (TrackChanger)FindObjectOfType(typeof(TrackChanger));
+        trackChanger = (TrackChanger)FindObjectOfType(typeof(TrackChanger));
     }
 
     // Update is called once per frame
@@ -31,14 +31,14 @@ public class removeTag : MonoBehaviour
         {
             Debug.Log("Left_track");
             
-            if (trackc.FindClosestRighttrack())
+            if (trackChanger.FindClosestRighttrack())
             {
                 
-                trackc.FindClosestRighttrack().tag = "Untagged";
+                trackChanger.FindClosestRighttrack().tag = "Untagged";
             }
-            if (trackc.FindClosestLefttrack())
+            if (trackChanger.FindClosestLefttrack())
             {
-                trackc.FindClosestLefttrack().tag = "Untagged";
+                trackChanger.FindClosestLefttrack().tag = "Untagged";
             }
 
         }
