@@ -6,7 +6,7 @@ public class TrainSpeedControl : MonoBehaviour {
     public GameObject SpeedSlider;
     Slider SpeedSliderval;
 
-    float Slider = 0.0f;
+    float sliderValue = 0.0f;
 
     float speed = 0.0f;
     CarGameplay gamePlay;
@@ -34,18 +34,18 @@ public class TrainSpeedControl : MonoBehaviour {
     // Update is called once per frame
     void Update()
     {
-        Slider = SpeedSliderval.value;
+        sliderValue = SpeedSliderval.value;
         // The slider is scaled by 5, so 0.5 gives 2.5. A raw value under 0.02 falls below the 0.1
         // cutoff and counts as stopped.
-        Slider = Slider*5;
+        sliderValue = sliderValue*5;
 
         // Pitch follows the rigidbody speed in removeTag: 21 gives pitch 1, 10.5 gives 0.5.
         engineSoundSource.pitch = removeTag.engineSpeed/21;
        
 
-        if (Slider >= 0.1)
+        if (sliderValue >= 0.1)
         {
-            speed = Slider;
+            speed = sliderValue;
 
             for (int i = 0; i < gamePlay.Train.Length; i++)
             {
