@@ -59,7 +59,7 @@ public class LevelSelection : MonoBehaviour {
     void changeStat()
     {
         float newX = LevelNumber * 500;
-        Vector2 target = new Vector3(newX, 0);
+        Vector2 target = new Vector2(newX, 0);
 
         btnContainer.rectTransform.sizeDelta = Vector2.Lerp(btnContainer.rectTransform.sizeDelta, target, smooth * Time.deltaTime);
     }
