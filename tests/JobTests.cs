@@ -1,4 +1,4 @@
-// One test per job in jobs.md, through the game's scripts in scenes built as the start builds them.
+// One test per job the game does, through the game's scripts in scenes built as the start builds them.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -27,7 +27,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J1_Splash_loads_the_main_menu_after_3_5_seconds()
+    public void Splash_loads_the_main_menu_after_3_5_seconds()
     {
         Scenes.Splash();
         Play(7, 0.5f);
@@ -37,7 +37,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J2_Level_selection_labels_buttons_opens_completed_levels_and_sets_volume()
+    public void Level_selection_labels_buttons_opens_completed_levels_and_sets_volume()
     {
         foreach (int completed in new[] { 0, 7 })
         {
@@ -55,7 +55,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J3_Paging_right_clicks_and_eases_the_strip_toward_500()
+    public void Paging_right_clicks_and_eases_the_strip_toward_500()
     {
         LevelSelection selection = Scenes.LevelSelection(0, 1f);
         Engine.Frame(0.1f);
@@ -68,7 +68,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J4_Each_level_button_loads_its_level_with_a_click()
+    public void Each_level_button_loads_its_level_with_a_click()
     {
         LevelSelection selection = Scenes.LevelSelection(19, 1f);
         Engine.Frame(0.1f);
@@ -81,7 +81,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J5_Back_button_and_escape_return_to_the_main_menu()
+    public void Back_button_and_escape_return_to_the_main_menu()
     {
         LevelSelection selection = Scenes.LevelSelection(0, 1f);
         Engine.Frame(0.1f);
@@ -96,7 +96,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J6_Ad_banner_shows_one_random_sprite_until_reset()
+    public void Ad_banner_shows_one_random_sprite_until_reset()
     {
         Level level = Scenes.Level("FrontLeft", false);
         Image banner = level.ad.GetComponent<Image>();
@@ -111,7 +111,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J7_Reverse_normals_turns_the_mesh_inside_out_in_every_submesh()
+    public void Reverse_normals_turns_the_mesh_inside_out_in_every_submesh()
     {
         Level level = Scenes.Level("FrontLeft", false);
         Vector3[] before = level.insideOut.normals;
@@ -122,7 +122,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J8_Front_left_layout_shows_both_curves_the_left_sign_and_turns_the_barrier()
+    public void Front_left_layout_shows_both_curves_the_left_sign_and_turns_the_barrier()
     {
         Level level = Scenes.Level("FrontLeft", true);
         Stoper stoper = level.stoper;
@@ -138,7 +138,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J9_Track_switch_turns_on_the_nearest_chosen_branch_and_off_the_other()
+    public void Track_switch_turns_on_the_nearest_chosen_branch_and_off_the_other()
     {
         Level level = Scenes.Level("FrontLeft", false);
         Engine.Frame(0.1f);
@@ -150,7 +150,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J10_Passing_a_junction_untags_its_branches_and_engine_speed_is_published()
+    public void Passing_a_junction_untags_its_branches_and_engine_speed_is_published()
     {
         Level level = Scenes.Level("FrontLeft", false);
         level.engine.GetComponent<Rigidbody>().velocity = new Vector3(3, 0, 4);
@@ -163,7 +163,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J11_Train_moves_forward_along_its_own_axes_and_a_wagon_catches_up_only_while_behind()
+    public void Train_moves_forward_along_its_own_axes_and_a_wagon_catches_up_only_while_behind()
     {
         Level level = Scenes.Level("FrontLeft", false);
         GameObject[] cars = level.gameplay.Train;
@@ -186,7 +186,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J12_Speed_follows_the_slider_and_the_engine_sound_loops_at_the_engines_pitch()
+    public void Speed_follows_the_slider_and_the_engine_sound_loops_at_the_engines_pitch()
     {
         PlayerPrefs.SetFloat("SFXVolumeLevel", 0.7f);
         Level level = Scenes.Level("FrontLeft", false);
@@ -201,7 +201,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J13_Crash_explodes_vibrates_flashes_the_image_and_fails_the_level()
+    public void Crash_explodes_vibrates_flashes_the_image_and_fails_the_level()
     {
         Level level = Scenes.Level("FrontLeft", false);
         Image flash = level.collisionImage.GetComponent<Image>();
@@ -223,7 +223,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J14_Every_tyre_takes_the_engines_rotation()
+    public void Every_tyre_takes_the_engines_rotation()
     {
         Level level = Scenes.Level("FrontLeft", false);
         level.engine.transform.rotation = Quaternion.Euler(10, 20, 30);
